@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using Com.Common;
+using System;
+using System.Linq;
+using System.Data.Common;
+
+namespace Com.Welrivex.Db
+{
+    public class TBmOpRepo
+    {
+        public int GetNotFinishCount()
+        {
+            // Counts rows with state below 2, which is the value the State comment gives for
+            // entered into the clamp mould.
+            int state = 2;
+            string sql = string.Format("select count(*) from tbmop where state < {0}",state);
+
+            var ret = SqlHelperFactory.Create().ExecuteScalar<int>(sql);
+            return ret;
+        }
+
+        public int GetMaxSerialNo()
+        {
+            string sql = "select max(serialNo) from tbmop ";
+
+            // max over an empty table is SQL NULL. It arrives as null or DBNull, whose ToString is
+            // empty, so both give 0.
+            var obj = SqlHelperFactory.Create().ExecuteScalar(sql);
+            if(obj == null || string.IsNullOrEmpty(obj.ToString())){
+                return 0;
+            }
+            
+            // Convert.ToInt32 accepts the long or decimal a provider may return for max. A value
+            // beyond int range throws.
+            return Convert.ToInt32(obj);
+        }
+
+        public int GetMaxSlId()
+        {
+            string sql = "select max(slId) from tbmop ";
+
+            var obj = SqlHelperFactory.Create().ExecuteScalar(sql);
+            if(obj == null || string.IsNullOrEmpty(obj.ToString())){
+                return 0;
+            }
+            
+            return Convert.ToInt32(obj);
+        }
+        /// <summary>
+        /// 根据ID取 
+        /// </summary>
+        /// <returns></returns>
+        public BBmOp GetById(long Id)
+        {
+            // Fills only the listed columns, so batchId, serialNo and cutLength stay 0. Returns
+            // null when no row has this id.
+            string sql = string.Format(
+                @"select id,slId,slLength,compentLength,lostFlag,state from tbmop 
+                        where id = {0} ",Id); 
+            
+            var tmp = SqlHelperFactory.Create().GetList<BBmOp>(sql);
+            if(tmp == null){
+                return null;
+            }
+            var ret = tmp.FirstOrDefault();
+            return ret;
+        }
+        /// <summary>
+        /// 根据状态取 
+        /// </summary>
+        /// <returns></returns>
+        public List<BBmOp> GetByState(int state)
+        {
+            // Ordered by id, which follows generation order for YitIdHelper ids. batchId and
+            // serialNo are not selected and stay 0.
+            string sql = string.Format(
+                @"select id,slId,slLength,cutLength,compentLength,lostFlag,state from tbmop 
+                        where state = {0} order by id",state); 
+            
+            var ret = SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
+            return ret;
+        }
+
+        /// <summary>
+        /// 更新状态
+        /// </summary>
+        /// <param name="id"></param>
+        /// <param name="state"></param>
+        /// <returns></returns>
+        public bool UpdateStateById(long id,int state)
+        {
+            string sql = getUpdateStateByIdSql(id,state);
+
+            return SqlHelperFactory.Create().ExecuteNonQuery(sql) > 0;
+        }
+
+        /// <summary>
+        /// 批量更新状态
+        /// </summary>
+        /// <param name="ids"></param>
+        /// <param name="state"></param>
+        /// <returns></returns>
+        public bool UpdateStateByIds(List<long> ids,int state)
+        {
+            // An empty list sends no statements to ExecuteTransaction; a null list throws at
+            // ids.Count.
+            List<string> sqlArray = new List<string>(ids.Count);
+
+            foreach(var id in ids) {
+                sqlArray.Add(getUpdateStateByIdSql(id,state));
+            }
+            
+            return SqlHelperFactory.Create().ExecuteTransaction(sqlArray);
+        }
+
+        /// <summary>
+        /// 批量添加
+        /// </summary>
+        /// <param name="list"></param>
+        /// <returns></returns>
+        public bool AddList(List<TBmOp> list)
+        {
+            List<string> sqlArray = new List<string>();
+
+            // Each item's new Id is written into the caller's list. If the transaction fails,
+            // those Ids remain on objects that were never stored.
+            foreach(var l in list) {
+                l.Id = Yitter.IdGenerator.YitIdHelper.NextId();
+                sqlArray.Add(string.Format(
+            @"INSERT INTO tbmop (id, batchId, serialNo, slId, slLength,compentLength,cutLength,lostFlag,state) 
+                VALUES ({0}, {1}, {2}, {3}, {4}, {5},{6},{7}, {8});",
+            l.Id, l.BatchId, l.SerialNo,l.SlId, l.SlLength,
+            l.CompentLength,l.CutLength,l.LostFlag,l.State));
+            }
+            return SqlHelperFactory.Create().ExecuteTransaction(sqlArray);
+        }
+
+        public bool Delete()
+        {
+            string sql = "delete from tbmop;";
+
+            // Returns false when the table was already empty, since no rows were affected.
+            return SqlHelperFactory.Create().ExecuteNonQuery(sql) > 0;
+        }
+
+        public bool DeleteBySerialNo(int serialNo)
+        {
+            // Removes every row with this serialNo, whatever its batch.
+            string sql = string.Format("delete from tbmop where serialNo = {0};",serialNo);
+
+            return SqlHelperFactory.Create().ExecuteNonQuery(sql) > 0;
+        }
+
+        private string getUpdateStateByIdSql(long id,int state)
+        {
+            return string.Format(@"update tbmop set state = {0} where id = {1};",state,id);
+        }
+    }
+}
