@@ -10,9 +10,8 @@ namespace Com.Welrivex.Db
     {
         public int GetNotFinishCount()
         {
-            // Counts rows with state below 4. The State comment names 5 as finished, so a row at
-            // state 4 is already left out of this count.
-            int state = 4;
+            // Counts rows with state below 5, which the State comment names as finished.
+            int state = 5;
             string sql = string.Format("select count(*) from bbmop where state < {0}",
                         state);
 
