@@ -15,6 +15,13 @@ namespace Com.Common
     /// </summary>
     public class SqlMdHelper
     {
+        /// <summary>
+        /// The ConnectionStrings section of appsettings.json, read once on first use.
+        /// </summary>
+        private static readonly Lazy<JsonElement> connectionStrings = new Lazy<JsonElement>(() =>
+            JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json")))
+                .RootElement.GetProperty("ConnectionStrings"));
+
         private readonly string connectionString;
 
         private SqlMdHelper(string connectionString)
@@ -28,11 +35,7 @@ namespace Com.Common
         /// </summary>
         public static SqlMdHelper Create(string name)
         {
-            string path = Path.Combine(AppContext.BaseDirectory, "appsettings.json");
-            using (var doc = JsonDocument.Parse(File.ReadAllText(path)))
-            {
-                return new SqlMdHelper(doc.RootElement.GetProperty("ConnectionStrings").GetProperty(name).GetString());
-            }
+            return new SqlMdHelper(connectionStrings.Value.GetProperty(name).GetString());
         }
 
         /// <summary>
