@@ -15,8 +15,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format("select count(*) from bbmop where state < {0}",
                         state);
 
-            var ret = SqlHelperFactory.Create().ExecuteScalar<int>(sql);
-            return ret;
+            return SqlHelperFactory.Create().ExecuteScalar<int>(sql);
         }
 
         public int GetMaxSerialNo()
@@ -74,8 +73,7 @@ namespace Com.Welrivex.Db
             if(tmp == null){
                 return null;
             }
-            var ret = tmp.FirstOrDefault();
-            return ret;
+            return tmp.FirstOrDefault();
         }
         /// <summary>
         /// 根据状态取 
@@ -89,8 +87,7 @@ namespace Com.Welrivex.Db
                 @"select id,slId,slLength,cutLength,compentLength,lostFlag,capId,capCount,state from bbmop 
                         where state = {0} order by id",state); 
             
-            var ret = SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
         }
 
 
@@ -107,8 +104,7 @@ namespace Com.Welrivex.Db
                 @"select id,capId,capCount,compentLength,state from bbmop 
                         where capId = {0}",capId); 
             
-            var ret = SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
         }
 
         /// <summary>

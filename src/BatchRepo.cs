@@ -21,8 +21,7 @@ namespace Com.Welrivex.Db
             // GetByList has no filter or order, so this is whichever row the database yields
             // first, or null when the table is empty. It depends on the table holding at most one
             // batch.
-            var ret = GetByList().FirstOrDefault();
-            return ret;
+            return GetByList().FirstOrDefault();
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace Com.Welrivex.Db
         {
             // Returns every row whatever its state, with no order applied.
             string sql = "select * from batch";
-            var ret = SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
         }
 
         /// <summary>
@@ -46,8 +44,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select * from batch where state = {0}",
                                         state);
 
-            var ret = SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
         }
         /// <summary>
         /// 根据Id查询订单
@@ -59,8 +56,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select *  from batch where id = {0}",
                                         id);
 
-            var ret = SqlHelperFactory.Create().GetList<Batch>(sql).FirstOrDefault();
-            return ret;
+            return SqlHelperFactory.Create().GetList<Batch>(sql).FirstOrDefault();
         }
 
         public bool UpdateBegin(long id)

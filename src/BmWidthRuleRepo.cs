@@ -34,8 +34,7 @@ namespace Com.Welrivex.Db
             // No state filter: disabled rules (state 1) come back with active ones, in database
             // order.
             string sql = @"SELECT id, minWidth, maxWidth, bmWidth, state FROM bmwidthrule";
-            var ret = SqlHelperFactory.Create().GetList<BmWidthRule>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BmWidthRule>(sql).ToList();
         }
         
         /// <summary>

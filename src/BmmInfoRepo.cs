@@ -13,8 +13,7 @@ namespace Com.Welrivex.Db
         public List<BmmInfo> GetByList()
         {
             string sql = "select * from bmminfo";
-            var ret = SqlHelperFactory.Create().GetList<BmmInfo>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BmmInfo>(sql).ToList();
         }
         /// <summary>
         /// 根据Id查询订单
@@ -26,8 +25,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select *  from bmminfo where id = {0}",
                                         id);
 
-            var ret = SqlHelperFactory.Create().GetList<BmmInfo>(sql).FirstOrDefault();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BmmInfo>(sql).FirstOrDefault();
         }
 
         public BmmInfo GetByLength(int length)
@@ -37,8 +35,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select *  from bmminfo where length = {0}",
                                         length);
 
-            var ret = SqlHelperFactory.Create().GetList<BmmInfo>(sql).FirstOrDefault();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BmmInfo>(sql).FirstOrDefault();
         }
 
         public bool Update(BmmInfo l)

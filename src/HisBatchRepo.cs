@@ -38,8 +38,7 @@ namespace Com.Welrivex.Db
         {
             // Only id is selected; the other Batch fields come back at their defaults.
             string sql = "select id from his_batch";
-            var ret = SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<Batch>(sql).ToList();
         }
         public bool Delete(long id)
         {

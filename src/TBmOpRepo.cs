@@ -15,8 +15,7 @@ namespace Com.Welrivex.Db
             int state = 2;
             string sql = string.Format("select count(*) from tbmop where state < {0}",state);
 
-            var ret = SqlHelperFactory.Create().ExecuteScalar<int>(sql);
-            return ret;
+            return SqlHelperFactory.Create().ExecuteScalar<int>(sql);
         }
 
         public int GetMaxSerialNo()
@@ -62,8 +61,7 @@ namespace Com.Welrivex.Db
             if(tmp == null){
                 return null;
             }
-            var ret = tmp.FirstOrDefault();
-            return ret;
+            return tmp.FirstOrDefault();
         }
         /// <summary>
         /// 根据状态取 
@@ -77,8 +75,7 @@ namespace Com.Welrivex.Db
                 @"select id,slId,slLength,cutLength,compentLength,lostFlag,state from tbmop 
                         where state = {0} order by id",state); 
             
-            var ret = SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<BBmOp>(sql).ToList();
         }
 
         /// <summary>

@@ -18,8 +18,7 @@ namespace Com.Welrivex.Db
         public List<YmInfo> GetByList()
         {
             string sql = "select * from yminfo";
-            var ret = SqlHelperFactory.Create().GetList<YmInfo>(sql).ToList();
-            return ret;
+            return SqlHelperFactory.Create().GetList<YmInfo>(sql).ToList();
         }
         /// <summary>
         /// 根据Id查询订单
@@ -31,8 +30,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select *  from yminfo where id = {0}",
                                         id);
 
-            var ret = SqlHelperFactory.Create().GetList<YmInfo>(sql).FirstOrDefault();
-            return ret;
+            return SqlHelperFactory.Create().GetList<YmInfo>(sql).FirstOrDefault();
         }
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace Com.Welrivex.Db
             string sql = string.Format(@"select *  from yminfo where length = {0}",
                                         length);
 
-            var ret = SqlHelperFactory.Create().GetList<YmInfo>(sql).FirstOrDefault();
-            return ret;
+            return SqlHelperFactory.Create().GetList<YmInfo>(sql).FirstOrDefault();
         }
 
         /// <summary>
