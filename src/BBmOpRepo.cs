@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Com.Common;
 using System;
 using System.Linq;
-using System.Data.Common;
 
 namespace Com.Welrivex.Db
 {

@@ -1,7 +1,3 @@
-using Com.Welrivex.Db;
-using System.Data.Common;
-
-
 namespace Com.Welrivex.Db
 {
     /// <summary>

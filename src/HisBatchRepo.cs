@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Com.Common;
 using System.Linq;
-using System.Data.Common;
 
 namespace Com.Welrivex.Db
 {
