@@ -16,8 +16,8 @@ namespace Com.Welrivex.Db
             var historyIdList = GetIdListByAll().Select(x=>x.Id).OrderByDescending(x=>x).Skip(70).ToList();
             // Also deletes history rows whose id matches a current batch, so that AddList below
             // does not insert a second copy.
-            var tmpList = DbManager.Batch.GetByList().Select(x=>x.Id);
-            historyIdList.AddRange(tmpList);
+            var curBatchIdList = DbManager.Batch.GetByList().Select(x=>x.Id);
+            historyIdList.AddRange(curBatchIdList);
 
             foreach(var id in historyIdList) {
                 Delete(id);
