@@ -1,4 +1,3 @@
-using System;
 using Com.Common;
 using Com.Welrivex.Db;
 using Xunit;
@@ -11,18 +10,13 @@ namespace Com.Welrivex.Db.Tests
     /// <summary>
     /// Base of the tests: runs in Dev with every table of the Dev database emptied.
     /// </summary>
-    public abstract class DbTest : IDisposable
+    public abstract class DbTest
     {
         protected DbTest()
         {
             SysParam.SysRunModel = EmSysRunModel.Dev;
             Sql("delete from batch; delete from bbmop; delete from tbmop; delete from bmwidthrule; delete from bmminfo;"
                 + " delete from yminfo; delete from his_batch; delete from his_bbmop; delete from his_tbmop;");
-        }
-
-        public void Dispose()
-        {
-            SysParam.SysRunModel = EmSysRunModel.Dev;
         }
 
         protected static int Sql(string sql)
